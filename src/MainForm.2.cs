@@ -348,9 +348,9 @@ namespace SmartWatchTestTool
                     int interval;
                     try
                     {
-                        // The loop period in milliseconds is read from the LE advertising time
-                        // box. Text that does not parse falls back to 10 ms.
-                        interval = Convert.ToInt32(TxtLeAdvTime.Text);
+                        // The loop period in milliseconds is read from the interval box beside
+                        // the loop check box. Text that does not parse falls back to 10 ms.
+                        interval = Convert.ToInt32(TxtTestSendIntv.Text);
                     }
                     catch (Exception ex)
                     {
@@ -359,6 +359,7 @@ namespace SmartWatchTestTool
                     }
                     m_sendLoopTimer.Interval = interval;
                     m_sendLoopTimer.Enabled = true;
+                    BtnTestSend.Text = "停止测试";
                 }
             }
         }
@@ -389,6 +390,12 @@ namespace SmartWatchTestTool
                     m_serialPort.Open();
                     ShowStrInLog("打开串口成功!\r\n");
                     DeviceOpenHandler();
+                    // Mono never raises DataReceived, so there a thread hands waiting bytes on
+                    // while the port is open.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        new System.Threading.Thread(DevicePollHandler) { IsBackground = true }.Start();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -407,6 +414,21 @@ namespace SmartWatchTestTool
                 }
                 ShowStrInLog("关闭串口成功!\r\n");
                 DeviceCloseHandler();
+            }
+        }
+
+        private void DevicePollHandler()
+        {
+            try
+            {
+                while (m_serialPort.IsOpen)
+                {
+                    if (m_serialPort.BytesToRead > 0) DeviceRecvHandler(m_serialPort, null);
+                    else System.Threading.Thread.Sleep(5);
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 

@@ -629,7 +629,7 @@ namespace SmartWatchTestTool
             sendBuf[ptr++] = (byte)((m_fileCrypSch & 0xFF00) >> 8);
             Array.Copy(m_fileIniRand1, 0, sendBuf, ptr, 16);
             ptr += 16;
-            Array.Copy(m_fileCrypCode, 0, sendBuf, ptr, 16);
+            Array.Copy(m_fileIniCrypt, 0, sendBuf, ptr, 16);
             ptr += 16;
             if (FileCmdSendHandler((byte)FileTransCommander.DORBEZO_COMM_CMDID_FILE_CRYPT_SHAKE, sendBuf, ptr))
             {
