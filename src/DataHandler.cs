@@ -2841,7 +2841,7 @@ namespace SmartWatchTestTool
                     }
 
                     m_showFrameInfo += colData.ToString() + "; ";
-                    m_showFrameInfo += "设备类型-" + pBody[offset+1].ToString() + "; ";
+                    m_showFrameInfo += "设备类型-" + pBody[offset].ToString() + "; ";
                     if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_COMPUTER)) m_showFrameInfo += "电脑设备";
                     else if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_PHONE)) m_showFrameInfo += "手机设备";
                     else if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_HEADSET)) m_showFrameInfo += "耳机音箱";

@@ -29,7 +29,7 @@ namespace SmartWatchTestTool.Tests
                 tool.Open();
                 tool.Set("TxtBtInqNumb", "3");
                 tool.Click("BtnBtInquiry");
-                tool.WaitLog("(搜索BT设备):设备类型-耳机音箱; 检索个数-3; 信号筛选-负80db;", "(BT查询完成)");
+                tool.WaitLog("(搜索BT设备):设备类型-耳机音箱; 检索个数-3; 信号筛选-负80db;", "(BT查询)信号强度-负60; 设备类型-4; 耳机音箱; 设备地址-11:22:33:44:55:01;设备名字-Headset-A", "(BT查询完成)");
                 Assert.Equal(new[] { "11:22:33:44:55:01[耳机音箱-Headset-A]", "11:22:33:44:55:02[手机设备-Phone-B]", "11:22:33:44:55:03[电脑设备-Laptop-C]" },
                     WaitItems(tool, "CmbBtInqList", 3));
 
