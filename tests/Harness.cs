@@ -139,6 +139,8 @@ namespace SmartWatchTestTool.Tests
             if (m_peer != null) m_peer.Dispose();
             try { m_socat.Kill(); } catch (Exception) { }
             m_socat.WaitForExit(5000);
+            File.Delete(Port);
+            File.Delete(Peer);
         }
     }
 
@@ -298,6 +300,13 @@ namespace SmartWatchTestTool.Tests
         public void Dispose()
         {
             if (Text("BtnOpenDevice") == "关闭设备") Click("BtnOpenDevice");
+            // The window's timers outlive it; stopped here so none touches it once it is gone.
+            foreach (var field in typeof(MainForm).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(System.Timers.Timer)))
+            {
+                System.Timers.Timer timer = (System.Timers.Timer)field.GetValue(Form);
+                if (timer != null) timer.Dispose();
+            }
             Do(() => Form.Close());
         }
     }
