@@ -862,6 +862,7 @@ namespace SmartWatchTestTool
                 CRC8 = pFrame[6];
                 dataStr = m_protocol.GetStrInDataChannel(CRC8);
                 if (dataStr == "") dataStr = "Unknown";
+                m_showFrameInfo = "[" + typeStr + "]<" + dataStr + "><" + channel.ToString() + ">:" + bytesToHexStr(pFrame, Offset, SubLen, " ");
             }
             else if (PType == (int)Protocol.EnmPType.CMD ||
                PType == (int)Protocol.EnmPType.RSP ||
@@ -1009,8 +1010,8 @@ namespace SmartWatchTestTool
                 else
                 {
                     // The timeout is a little-endian count of 100 ms units. For example, 0x32 0x00
-                    // gives 5000 ms. The product is stored in a ushort, so counts above 655 wrap.
-                    ushort TimeOut = (ushort)((pBody[offset + 3] << 8) | ((pBody[offset + 2]) ));
+                    // gives 5000 ms.
+                    uint TimeOut = (uint)((pBody[offset + 3] << 8) | ((pBody[offset + 2]) ));
                     TimeOut *= 100;
                     m_showFrameInfo += "方式-地址; ";
                     m_showFrameInfo += "对象-" + GetBTChannelStr(pBody[offset + 1]) + "; ";
@@ -1093,8 +1094,8 @@ namespace SmartWatchTestTool
             else if (cmdID == ((byte)Protocol.EnmBtCmd.INQUIRY))
             {
                 m_showFrameInfo += "(搜索BT设备):";
-                // Five payload bytes are read below, but only four are required here.
-                if (msgLen < 4)
+                // Five payload bytes are read below: type, count, RSSI filter, window, loop.
+                if (msgLen < 5)
                 {
                     m_showFrameInfo += ("格式错误");
                 }
@@ -1293,7 +1294,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    ushort TimeOut = (ushort)((pBody[offset + 3] << 8) | ((pBody[offset + 2])));
+                    uint TimeOut = (uint)((pBody[offset + 3] << 8) | ((pBody[offset + 2])));
                     TimeOut *= 100;
                     m_showFrameInfo += "方式-地址; ";
                     m_showFrameInfo += "对象-" + GetBTChannelStr(pBody[offset + 1]) + "; ";
@@ -1337,10 +1338,9 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    ushort Timeout;
-                    // The timeout is little-endian in 100 ms units and wraps above 655 for the
-                    // same reason as the BT connect timeout.
-                    Timeout = (ushort)(pBody[offset+1] << 8 | pBody[offset]);
+                    uint Timeout;
+                    // The timeout is little-endian in 100 ms units, as the BT connect timeout.
+                    Timeout = (uint)(pBody[offset+1] << 8 | pBody[offset]);
                     Timeout *= 100;
                     m_showFrameInfo += "超时时间-" + Timeout.ToString() + "ms; ";
                     m_showFrameInfo += "广播类型-" + pBody[offset + 2].ToString() + ";";
@@ -1599,7 +1599,7 @@ namespace SmartWatchTestTool
             else if (cmdID == ((byte)Protocol.EnmFileCmd.AUTH))
             {
                 m_showFrameInfo += "(文件传输认证)";
-                if (msgLen < 32)
+                if (msgLen < 34)
                 {
                     m_showFrameInfo += ("格式错误");
                 }
@@ -1772,7 +1772,7 @@ namespace SmartWatchTestTool
                 }
                 else if (mtype == ((byte)Protocol.EnmMType.LE))
                 {
-                    m_showFrameInfo += "<BT><" + serial.ToString() + ">";
+                    m_showFrameInfo += "<LE><" + serial.ToString() + ">";
                     ParseLeRspFrame(cmdID, pBody, offset, msgLen);
                 }
                 else if (mtype == ((byte)Protocol.EnmMType.AUD))
@@ -2265,7 +2265,7 @@ namespace SmartWatchTestTool
                 // msgLen.
                 if (msgLen < 2 || ((pBody[offset]) + 2) > msgLen)
                 {
-                    m_showFrameInfo += "格式错误-" + msgLen.ToString() + ", " + pBody[offset + 3].ToString();
+                    m_showFrameInfo += "格式错误-" + msgLen.ToString() + ", " + pBody[offset].ToString();
                 }
                 else
                 {
@@ -2301,7 +2301,7 @@ namespace SmartWatchTestTool
                 m_showFrameInfo += ("(获取歌手名字):");
                 if (msgLen < 2 || ((pBody[offset]) + 2) > msgLen)
                 {
-                    m_showFrameInfo += "格式错误-" + msgLen.ToString() + ", " + pBody[offset + 1].ToString();
+                    m_showFrameInfo += "格式错误-" + msgLen.ToString() + ", " + pBody[offset].ToString();
                 }
                 else
                 {
@@ -2411,9 +2411,7 @@ namespace SmartWatchTestTool
             // stripped before the per-command checks, which measure msgLen after the strip.
             if (msgLen < 2)
             {
-                // This assignment replaces the "Recv[RSP]<FILE>" prefix instead of appending to
-                // it.
-                m_showFrameInfo = ("格式错误");
+                m_showFrameInfo += ("格式错误");
             }
             else
             {
@@ -2790,7 +2788,7 @@ namespace SmartWatchTestTool
                         m_BtConnDevList.RemoveAt(i);
                         // The scan restarts after every removal so that later entries with the
                         // same handle are still checked after the list shifts.
-                        i = 0;
+                        i = -1;
                         m_BtConnDevIsChange = true;
                     }
                 }
@@ -2799,8 +2797,8 @@ namespace SmartWatchTestTool
         public void ParseBtInquiryEvtFrame(byte[] pBody, ushort offset, ushort msgLen)
         {
             // The name length is capped at 64 bytes because btname holds 65 bytes, which leaves
-            // room for the terminator written below.
-            if (msgLen < 9 || pBody[offset + 8] > 64)
+            // room for the terminator written below, and the name must fit in msgLen.
+            if (msgLen < 9 || pBody[offset + 8] > 64 || msgLen < 9 + pBody[offset + 8])
             {
                 m_showFrameInfo += "格式错误";
             }

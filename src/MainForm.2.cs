@@ -289,8 +289,8 @@ namespace SmartWatchTestTool
         }
 
         /// <summary>
-        /// Runs on a timer thread, not the UI thread. It rewrites the last frame built by
-        /// m_protocol, not m_testSendData. A zero m_testSendLens stops the timer on the next tick.
+        /// Runs on a timer thread, not the UI thread. It writes m_testSendData. A zero
+        /// m_testSendLens stops the timer on the next tick.
         /// </summary>
         public void testSendLoopTimer(Object source, System.Timers.ElapsedEventArgs e)
         {
@@ -304,7 +304,7 @@ namespace SmartWatchTestTool
                 {
                     // Write errors are swallowed, so a closed port does not stop the loop. Each
                     // tick just fails quietly.
-                    m_serialPort.Write(m_protocol.m_sendFrame, 0, (int)m_protocol.m_sendLens);
+                    m_serialPort.Write(m_testSendData, 0, m_testSendLens);
                 }
                 catch (Exception ex)
                 {
@@ -333,14 +333,15 @@ namespace SmartWatchTestTool
                 {
                     try
                     {
-                        // This sends the last frame built by m_protocol and parses it into the log
-                        // view, just as the loop does.
-                        m_serialPort.Write(m_protocol.m_sendFrame, 0, (int)m_protocol.m_sendLens);
-                        m_dataHandler.ParseFrame(m_protocol.m_sendFrame, m_protocol.m_sendLens);
+                        // This sends the entered test data, as the loop does, and parses it into
+                        // the log view.
+                        m_serialPort.Write(m_testSendData, 0, m_testSendLens);
+                        m_dataHandler.ParseFrame(m_testSendData, (ushort)m_testSendLens);
                     }
                     catch (Exception ex)
                     {
                         ex.ToString();
+                        ShowStrInLog("发送失败：串口异常！\r\n");
                     }
                 }
                 else
@@ -384,8 +385,9 @@ namespace SmartWatchTestTool
                 {
                     m_serialPort.PortName = CmbDevice.Text.Trim();
                     m_serialPort.BaudRate = Convert.ToInt32(CmbBaudrate.Text.Trim());
-                    // A handler is added on every open, and close never removes it, so reopening
-                    // the port subscribes DeviceRecvHandler again.
+                    // Close never removes the handler, so any earlier one is removed first and
+                    // reopening the port keeps DeviceRecvHandler subscribed once.
+                    m_serialPort.DataReceived -= new SerialDataReceivedEventHandler(DeviceRecvHandler);
                     m_serialPort.DataReceived += new SerialDataReceivedEventHandler(DeviceRecvHandler);
                     m_serialPort.Open();
                     ShowStrInLog("打开串口成功!\r\n");

@@ -55,13 +55,10 @@ namespace SmartWatchTestTool
                     acpDataPort = pBody[offset + 1];
                     // The timeout is little-endian: the low byte comes first.
                     timeout = (UInt16)((pBody[offset + 2] | pBody[offset + 3] << 8));
-                    // Each byte after the first is shifted by 8 only, and the bytes are OR-ed
-                    // together, so bytes 5 to 7 all land on bits 8 to 15. The result never exceeds
-                    // 16 bits. For example, bytes 01 02 04 00 give 0x0601, not 0x00040201.
-                    compressScheme = (ulong)((pBody[offset + 4] | pBody[offset + 5] << 8 | pBody[offset + 6] << 8 | pBody[offset + 7] << 8));
-                    // This uses the same shifts as compressScheme, so only the low 16 bits of
-                    // digestScheme can ever be set.
-                    digestScheme = (ulong)((pBody[offset + 8] | pBody[offset + 9] << 8 | pBody[offset + 10] << 8 | pBody[offset + 11] << 8));
+                    // Each mask is 32-bit little-endian. For example, bytes 01 02 04 00 give
+                    // 0x00040201.
+                    compressScheme = (ulong)((pBody[offset + 4] | pBody[offset + 5] << 8 | pBody[offset + 6] << 16 | pBody[offset + 7] << 24));
+                    digestScheme = (ulong)((pBody[offset + 8] | pBody[offset + 9] << 8 | pBody[offset + 10] << 16 | pBody[offset + 11] << 24));
                     // The device's random for this session is saved here; FileGenerateAuthCode
                     // hashes it to build the auth code.
                     Array.Copy(pBody, offset + 12, m_fileAcpRand0, 0, 16);
@@ -83,8 +80,7 @@ namespace SmartWatchTestTool
                     if (m_fileComprType != (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_NONE)
                     {
                         // A scheme value of n is tested against bit n-1 of the device's mask; for
-                        // example, type 3 checks mask bit 2 (0x4). A value above 16 can never
-                        // match, because the mask holds at most 16 bits.
+                        // example, type 3 checks mask bit 2 (0x4).
                         ulong mci = (ulong)(1 << (m_fileComprType - 1));
                         if ((compressScheme & mci) == 0)
                         {
@@ -95,8 +91,8 @@ namespace SmartWatchTestTool
                     }
                     if (m_fileDigestType != (byte)FileDigestScheme.DORBEZO_COMM_DIGEST_SCH_NONE)
                     {
-                        // A digest type of n is tested against bit n-1 of the device's mask, with
-                        // the same 16-bit limit as the compression check.
+                        // A digest type of n is tested against bit n-1 of the device's mask, as in
+                        // the compression check.
                         ulong mci = (ulong)(1 << (m_fileDigestType - 1));
                         if ((digestScheme & mci) == 0)
                         {
@@ -531,10 +527,8 @@ namespace SmartWatchTestTool
                     byte[] tmpArray1 = md5.ComputeHash(origData);
 
                     MD5 md51 = new MD5CryptoServiceProvider();
-                    // Both tmpArray1 and tmpArray2 are hashes of origData, so they are identical.
-                    // origData1, which holds the auth code and user auth code, is built but never
-                    // hashed.
-                    byte[] tmpArray2 = md51.ComputeHash(origData);
+                    // tmpArray2 hashes origData1, which holds the auth code and user auth code.
+                    byte[] tmpArray2 = md51.ComputeHash(origData1);
 
                     Array.Copy(tmpArray1, 0, origData, 0, 16);
                     Array.Copy(tmpArray2, 0, origData, 16, 16);
@@ -996,8 +990,10 @@ namespace SmartWatchTestTool
                     ShowStrInLog("\r\n");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowStrInLog("7z exe failure:" + ex.Message);
+                ShowStrInLog("\r\n");
             }
         }
 

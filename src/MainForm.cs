@@ -622,6 +622,9 @@ namespace SmartWatchTestTool
                     return false;
                 }
 
+                // The DAT length byte holds length-1, so the payload is capped at 256 bytes.
+                if (length > 0x100) length = 0x100;
+
                 pHeader[headerLens++] = (byte)(frameSerial & 0xFF);
                 pHeader[headerLens++] = (byte)((frameSerial & 0xFF00) >> 8);
                 pHeader[headerLens++] = keyChannel;
@@ -691,8 +694,8 @@ namespace SmartWatchTestTool
                 }
 
                 /* Received a frame */
-                DelegateShowStrInRecv("Recv[" + bytesReaded.ToString() + "]:");
-                DelegateShowHexInRecv(dataReaded, 0, bytesReaded);
+                DelegateShowStrInRecv("Recv[" + m_protocol.m_recvLens.ToString() + "]:");
+                DelegateShowHexInRecv(m_protocol.m_recvFrame, 0, m_protocol.m_recvLens);
                 DelegateShowStrInRecv("\r\n");
                 
                 // A frame that fails the check is logged and dropped. Parsing then goes on with

@@ -37,7 +37,7 @@ namespace SmartWatchTestTool.Tests
                 tool.WaitLog("(断开LE设备):方式-地址; 对象-ACL; 地址-00:00:00:00:00:00", "(LE断开响应)");
                 tool.Click("BtnLeVolInc");
                 tool.Click("BtnLeVolDec");
-                tool.WaitLog("Recv[RSP]<BT><9>(LE音量自增)", "Recv[RSP]<BT><10>(LE音量自减)");
+                tool.WaitLog("Recv[RSP]<LE><9>(LE音量自增)", "Recv[RSP]<LE><10>(LE音量自减)");
             }
         }
     }

@@ -56,6 +56,15 @@ namespace SmartWatchTestTool.Tests
                 tool.WaitLog("发送失败：DAT - length[0] or MsgID[3] error！");
                 Thread.Sleep(300);
                 Assert.Equal(2, line.Frames.Length);
+
+                // A DAT body is capped at 256 bytes, the most its length byte can state.
+                byte[] payload = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
+                tool.Set("TxtSendData", BitConverter.ToString(payload).Replace('-', ' '));
+                tool.Click("BtnSendStart");
+                Tool.Until(() => line.Frames.Length == 3, 5000);
+                byte[] frame = line.Frames[2];
+                Assert.Equal(0xFF, frame[7]);
+                Assert.Equal(payload.Take(256), frame.Skip(8).Take(frame.Length - 12));
             }
         }
 
@@ -89,6 +98,13 @@ namespace SmartWatchTestTool.Tests
                 line.Write(ready);
                 Tool.Until(() => tool.Text("TxtRecvData") != "", 5000);
                 Assert.Contains(hex, tool.Text("TxtRecvData"));
+
+                // Two frames in one write: each is shown once, on its own.
+                byte[] ready1 = Line.Frame(2, new byte[] { 1, 1, 1, 0 });
+                tool.Click("BtnRecvClear");
+                line.Write(ready.Concat(ready1).ToArray());
+                tool.WaitLog("Recv[EVT]<SYS><1>(系统就绪)");
+                Assert.Equal("Recv[12]:" + hex + "\r\nRecv[12]:" + BitConverter.ToString(ready1).Replace('-', ' ') + "\r\n", tool.Text("TxtRecvData"));
             }
         }
 
@@ -127,8 +143,8 @@ namespace SmartWatchTestTool.Tests
                 tool.Set("TxtSendData", "01");
                 tool.Click("BtnLogClear");
                 tool.Click("BtnSendStart");
-                log = tool.WaitLog("SendData:7F 7F 09 30");
-                Assert.EndsWith("\r\n\r\n", log);
+                log = tool.WaitLog("SendData:7F 7F 09 30", "[DAT]<Channel 0><0>:01");
+                Assert.EndsWith("80 80\r\n[DAT]<Channel 0><0>:01\r\n", log);
                 tool.Check("ChkLogShowDat", false);
                 tool.Click("BtnLogClear");
                 tool.Click("BtnSendStart");

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -6,8 +8,11 @@ namespace SmartWatchTestTool.Tests
 {
     public class TestTabTests
     {
+        // A reboot CMD with serial 7, typed in as the test data.
+        static readonly byte[] s_reboot = Line.Frame(0, new byte[] { 1, 2, 7, 0 });
+
         [Fact]
-        public void SingleSendResendsTheLastBuiltFrame()
+        public void SingleSendWritesTheEnteredTestData()
         {
             using (Line line = Line.Bare())
             using (Tool tool = new Tool())
@@ -18,11 +23,12 @@ namespace SmartWatchTestTool.Tests
                 tool.Set("TxtTestSendData", "");
                 tool.Click("BtnTestSend");
                 tool.WaitLog("数据为空!");
-                tool.Set("TxtTestSendData", "AA 55");
+                tool.Set("TxtTestSendData", BitConverter.ToString(s_reboot).Replace('-', ' '));
                 tool.Click("BtnTestSend");
                 Tool.Until(() => line.Frames.Length == 2, 5000);
                 Assert.Equal(2, line.Frames.Length);
-                Assert.Equal(line.Frames[0], line.Frames[1]);
+                Assert.Equal(s_reboot, line.Frames[1]);
+                tool.WaitLog("Send[CMD]<Sys><7>(系统重启)");
             }
         }
 
@@ -35,7 +41,7 @@ namespace SmartWatchTestTool.Tests
                 tool.Open();
                 tool.Click("BtnSysVersion");
                 Tool.Until(() => line.Frames.Length == 1, 5000);
-                tool.Set("TxtTestSendData", "AA");
+                tool.Set("TxtTestSendData", BitConverter.ToString(s_reboot).Replace('-', ' '));
                 tool.Set("TxtTestSendIntv", "200");
                 tool.Check("ChkTestLoopSend", true);
                 tool.Click("BtnTestSend");
@@ -43,6 +49,7 @@ namespace SmartWatchTestTool.Tests
                 Thread.Sleep(1100);
                 int sent = line.Frames.Length - 1;
                 Assert.InRange(sent, 3, 7);
+                Assert.All(line.Frames.Skip(1), frame => Assert.Equal(s_reboot, frame));
                 tool.Click("BtnTestSend");
                 Assert.Equal("开始测试", tool.Text("BtnTestSend"));
                 int stopped = line.Frames.Length;
