@@ -1,6 +1,6 @@
 namespace SmartWatchTestTool
 {
-    //file transfer: message type, command and event ids, as MainForm.4.cs names them
+    //file transfer: message type, command and event ids, as MainForm.FileProtocol.cs names them
     public enum FileTrans
     {
         DORBEZO_COMM_MTYPE_FILE_RSP = Protocol.TLKPRT_COMM_MTYPE_FILE
