@@ -9,7 +9,7 @@ namespace SmartWatchTestTool
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Designer layout; the TabControl is named BtnSysGetVersion though it holds the tabs.
+        /// Designer layout.
         /// </summary>
         private void InitializeComponent()
         {
@@ -41,7 +41,7 @@ namespace SmartWatchTestTool
             this.BtnScanDevice = new System.Windows.Forms.Button();
             this.TxtSendData = new System.Windows.Forms.TextBox();
             this.GrpSend = new System.Windows.Forms.GroupBox();
-            this.BtnSysGetVersion = new System.Windows.Forms.TabControl();
+            this.TabSend = new System.Windows.Forms.TabControl();
             this.TabSendTest = new System.Windows.Forms.TabPage();
             this.button1 = new System.Windows.Forms.Button();
             this.ChkTestLoopSend = new System.Windows.Forms.CheckBox();
@@ -186,7 +186,7 @@ namespace SmartWatchTestTool
             this.GrpRecv.SuspendLayout();
             this.GrpDevice.SuspendLayout();
             this.GrpSend.SuspendLayout();
-            this.BtnSysGetVersion.SuspendLayout();
+            this.TabSend.SuspendLayout();
             this.TabSendTest.SuspendLayout();
             this.TabSendSys.SuspendLayout();
             this.TabSendBT.SuspendLayout();
@@ -502,7 +502,7 @@ namespace SmartWatchTestTool
             // 
             // GrpSend
             // 
-            this.GrpSend.Controls.Add(this.BtnSysGetVersion);
+            this.GrpSend.Controls.Add(this.TabSend);
             this.GrpSend.Location = new System.Drawing.Point(12, 112);
             this.GrpSend.Name = "GrpSend";
             this.GrpSend.Size = new System.Drawing.Size(724, 314);
@@ -510,20 +510,20 @@ namespace SmartWatchTestTool
             this.GrpSend.TabStop = false;
             this.GrpSend.Text = "快捷测试";
             // 
-            // BtnSysGetVersion
+            // TabSend
             // 
-            this.BtnSysGetVersion.Controls.Add(this.TabSendTest);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendSys);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendBT);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendLE);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendAudio);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendFile);
-            this.BtnSysGetVersion.Controls.Add(this.TabSendPhone);
-            this.BtnSysGetVersion.Location = new System.Drawing.Point(11, 25);
-            this.BtnSysGetVersion.Name = "BtnSysGetVersion";
-            this.BtnSysGetVersion.SelectedIndex = 0;
-            this.BtnSysGetVersion.Size = new System.Drawing.Size(699, 283);
-            this.BtnSysGetVersion.TabIndex = 2;
+            this.TabSend.Controls.Add(this.TabSendTest);
+            this.TabSend.Controls.Add(this.TabSendSys);
+            this.TabSend.Controls.Add(this.TabSendBT);
+            this.TabSend.Controls.Add(this.TabSendLE);
+            this.TabSend.Controls.Add(this.TabSendAudio);
+            this.TabSend.Controls.Add(this.TabSendFile);
+            this.TabSend.Controls.Add(this.TabSendPhone);
+            this.TabSend.Location = new System.Drawing.Point(11, 25);
+            this.TabSend.Name = "TabSend";
+            this.TabSend.SelectedIndex = 0;
+            this.TabSend.Size = new System.Drawing.Size(699, 283);
+            this.TabSend.TabIndex = 2;
             // 
             // TabSendTest
             // 
@@ -2059,7 +2059,7 @@ namespace SmartWatchTestTool
             this.GrpRecv.PerformLayout();
             this.GrpDevice.ResumeLayout(false);
             this.GrpSend.ResumeLayout(false);
-            this.BtnSysGetVersion.ResumeLayout(false);
+            this.TabSend.ResumeLayout(false);
             this.TabSendTest.ResumeLayout(false);
             this.TabSendTest.PerformLayout();
             this.TabSendSys.ResumeLayout(false);

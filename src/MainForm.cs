@@ -111,7 +111,7 @@ namespace SmartWatchTestTool
         private TextBox TxtRecvSerial;
         private TextBox TxtSendData;
         private GroupBox GrpSend;
-        private TabControl BtnSysGetVersion;
+        private TabControl TabSend;
         private TabPage TabSendBT;
         private TabPage TabSendAudio;
         private Button BtnSendClear;
