@@ -835,8 +835,8 @@ namespace SmartWatchTestTool
 
             if (PType == (int)Protocol.EnmPType.DAT)
             {
-                ushort channel = 0;
-                byte CRC8 = 0;
+                ushort serial = 0;
+                byte channel = 0;
 
                 //长度最小情况检查
                 if (TotalLen < 4)
@@ -855,14 +855,14 @@ namespace SmartWatchTestTool
 
                 MType = 0x00;
                 mtypeStr = "None";
-                // The channel is 12 bits: the low nibble of byte 5 is the high part and byte 4 the
+                // The serial is 12 bits: the low nibble of byte 5 is the high part and byte 4 the
                 // low part. For example, 0x01 and 0x23 give 0x123.
-                channel = (ushort)(((ushort)(pFrame[5] & 0x0f) << 8) + pFrame[4]);
+                serial = (ushort)(((ushort)(pFrame[5] & 0x0f) << 8) + pFrame[4]);
                 Offset = 8;
-                CRC8 = pFrame[6];
-                dataStr = m_protocol.GetStrInDataChannel(CRC8);
+                channel = pFrame[6];
+                dataStr = m_protocol.GetStrInDataChannel(channel);
                 if (dataStr == "") dataStr = "Unknown";
-                m_showFrameInfo = "[" + typeStr + "]<" + dataStr + "><" + channel.ToString() + ">:" + bytesToHexStr(pFrame, Offset, SubLen, " ");
+                m_showFrameInfo = "[" + typeStr + "]<" + dataStr + "><" + serial.ToString() + ">:" + bytesToHexStr(pFrame, Offset, SubLen, " ");
             }
             else if (PType == (int)Protocol.EnmPType.CMD ||
                PType == (int)Protocol.EnmPType.RSP ||
@@ -1040,12 +1040,11 @@ namespace SmartWatchTestTool
                     }
                     else
                     {
-                        // This variable holds the connection handle (little-endian) despite its
-                        // name.
-                        ushort TimeOut = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
+                        // The connection handle is little-endian.
+                        ushort handle = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
                         m_showFrameInfo += "方式-句柄; ";
                         m_showFrameInfo += "对象-" + GetBTChannelStr(pBody[offset + 1]) + "; ";
-                        m_showFrameInfo += "句柄-" + TimeOut.ToString();
+                        m_showFrameInfo += "句柄-" + handle.ToString();
                     }
 
                 }
@@ -1084,10 +1083,10 @@ namespace SmartWatchTestTool
                     }
                     else
                     {
-                        ushort TimeOut = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
+                        ushort handle = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
                         m_showFrameInfo += "方式-句柄; ";
                         m_showFrameInfo += "对象-" + GetBTChannelStr(pBody[offset + 1]) + "; ";
-                        m_showFrameInfo += "句柄-" + TimeOut.ToString();
+                        m_showFrameInfo += "句柄-" + handle.ToString();
                     }
                 }
             }
@@ -1321,10 +1320,10 @@ namespace SmartWatchTestTool
                     }
                     else
                     {
-                        ushort TimeOut = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
+                        ushort handle = (ushort)((pBody[offset + 3] << 8) | (pBody[offset + 2]));
                         m_showFrameInfo += "方式-句柄; ";
                         m_showFrameInfo += "对象-" + GetBTChannelStr(pBody[offset + 1]) + "; ";
-                        m_showFrameInfo += "句柄-" + TimeOut.ToString();
+                        m_showFrameInfo += "句柄-" + handle.ToString();
                     }
 
                 }
@@ -2527,17 +2526,17 @@ namespace SmartWatchTestTool
                     }
                     else
                     {
-                        ulong SafeScheme;
+                        ulong colData;
                         m_showFrameInfo += "加密标识-" + EncryFlag.ToString() + "; ";
                         m_showFrameInfo += "数据端口-" + DataPort.ToString() + "; ";
                         m_showFrameInfo += "间隔等待-" + pBody[offset].ToString() + "; ";
                         m_showFrameInfo += "保留字段-" + pBody[offset + 1].ToString() + "; ";
-                        SafeScheme = (ulong)((pBody[offset + 3] << 8) | pBody[offset + 2]);
-                        m_showFrameInfo += ("接收超时-" + SafeScheme.ToString() + "; ");
-                        SafeScheme = (ulong)((pBody[offset + 5] << 8) | pBody[offset + 4]);
-                        m_showFrameInfo += ("接收间隔-" + SafeScheme.ToString() + "; ");
-                        SafeScheme = (ulong)((pBody[offset + 7] << 8) | pBody[offset + 6]);
-                        m_showFrameInfo += ("单包长度-" + SafeScheme.ToString() + "; ");
+                        colData = (ulong)((pBody[offset + 3] << 8) | pBody[offset + 2]);
+                        m_showFrameInfo += ("接收超时-" + colData.ToString() + "; ");
+                        colData = (ulong)((pBody[offset + 5] << 8) | pBody[offset + 4]);
+                        m_showFrameInfo += ("接收间隔-" + colData.ToString() + "; ");
+                        colData = (ulong)((pBody[offset + 7] << 8) | pBody[offset + 6]);
+                        m_showFrameInfo += ("单包长度-" + colData.ToString() + "; ");
                     }
 
                 }
@@ -3035,12 +3034,12 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    ulong versionCode;
+                    ulong seqNumb;
                     m_showFrameInfo += "加密标识-" + pBody[offset].ToString() + "; ";
                     m_showFrameInfo += "数据端口-" + pBody[offset + 1].ToString() + "; ";
                     // The sequence number is 4-byte little-endian.
-                    versionCode = ((ulong)pBody[offset + 5] << 24) | ((ulong)pBody[offset + 4] << 16) | ((ulong)pBody[offset + 3] << 8) | (pBody[offset + 2]);
-                    m_showFrameInfo += ("当前序号-" + versionCode.ToString() + "; ");
+                    seqNumb = ((ulong)pBody[offset + 5] << 24) | ((ulong)pBody[offset + 4] << 16) | ((ulong)pBody[offset + 3] << 8) | (pBody[offset + 2]);
+                    m_showFrameInfo += ("当前序号-" + seqNumb.ToString() + "; ");
                 }
             }
             else if (evtID == ((byte)Protocol.EnmFileEvt.SEQCONTRANS))
@@ -3053,11 +3052,11 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    ulong versionCode;
+                    ulong seqNumb;
                     m_showFrameInfo += "加密标识-" + pBody[offset].ToString() + "; ";
                     m_showFrameInfo += "数据端口-" + pBody[offset + 1].ToString() + "; ";
-                    versionCode = ((ulong)pBody[offset + 5] << 24) | ((ulong)pBody[offset + 4] << 16) | ((ulong)pBody[offset + 3] << 8) | (pBody[offset + 2]);
-                    m_showFrameInfo += ("期望序号-" + versionCode.ToString() + "; ");
+                    seqNumb = ((ulong)pBody[offset + 5] << 24) | ((ulong)pBody[offset + 4] << 16) | ((ulong)pBody[offset + 3] << 8) | (pBody[offset + 2]);
+                    m_showFrameInfo += ("期望序号-" + seqNumb.ToString() + "; ");
                 }
             }
             else
@@ -3113,16 +3112,16 @@ namespace SmartWatchTestTool
                 byte callrole;
                 byte calldir;
                 byte calllen;
-                calldir = pBody[offset];
-                if (calldir == 0)
+                callrole = pBody[offset];
+                if (callrole == 0)
                     m_showFrameInfo += "角色：HF；";
                 else
                     m_showFrameInfo += "角色：AG；";
 
-                callrole = pBody[offset + 1];
-                if (callrole == ((byte)Protocol.EnmCallDirection.INCOMING))
+                calldir = pBody[offset + 1];
+                if (calldir == ((byte)Protocol.EnmCallDirection.INCOMING))
                     m_showFrameInfo += "方向：来电；";
-                else if (callrole == ((byte)Protocol.EnmCallDirection.OUTGOING))
+                else if (calldir == ((byte)Protocol.EnmCallDirection.OUTGOING))
                     m_showFrameInfo += "方向：拨号；";
                 else
                     m_showFrameInfo += "方向：未知；";

@@ -822,14 +822,14 @@ namespace SmartWatchTestTool
             }
             if (evtID == (byte)FileTransEvtID.DORBEZO_COMM_EVTID_FILE_SHAKE)
             {
-                byte tranNumb = 0;
+                byte encryFlag = 0;
                 UInt32 curNumb = 0;
                 if (msgLen < 6)
                 {
                     DelegateShowStrInLog("DORBEZO_COMM_EVTID_FILE_SHAKE: format error\r\n");
                     return;
                 }
-                tranNumb = pBody[offset];
+                encryFlag = pBody[offset];
                 dataPort = pBody[offset + 1];
                 // The packet number is a 4-byte little-endian value at offset 2.
                 curNumb = (UInt32)(pBody[offset + 5] << 24| pBody[offset + 4] << 16| pBody[offset + 3] << 8| pBody[offset + 2]);
@@ -855,14 +855,14 @@ namespace SmartWatchTestTool
             }
             else if (evtID == (byte)FileTransEvtID.DORBEZO_COMM_EVTID_FILE_SYNC)
             {
-                byte tranNumb = 0;
+                byte encryFlag = 0;
                 UInt32 curNumb = 0;
                 if (msgLen < 6)
                 {
                     DelegateShowStrInLog("DORBEZO_COMM_EVTID_FILE_SYNC: format error\r\n");
                     return;
                 }
-                tranNumb = pBody[offset];
+                encryFlag = pBody[offset];
                 dataPort = pBody[offset + 1];
                 curNumb = (UInt32)(pBody[offset + 5] << 24| pBody[offset + 4] << 16| pBody[offset + 3] << 8| pBody[offset + 2]);
                 if (dataPort != m_fileDataPort)

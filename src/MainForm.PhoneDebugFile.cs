@@ -343,12 +343,12 @@ namespace SmartWatchTestTool
                 return ;
             }
             
-            System.IO.FileStream fileReader = new System.IO.FileStream(m_fileStrPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            System.IO.BinaryReader fileStream = new System.IO.BinaryReader(fileReader);
-            m_fileFileSize = (int)fileReader.Length;
-            Byte [] tmpFileContext = fileStream.ReadBytes(m_fileFileSize);
-            fileReader.Close();
+            System.IO.FileStream fileStream = new System.IO.FileStream(m_fileStrPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            System.IO.BinaryReader fileReader = new System.IO.BinaryReader(fileStream);
+            m_fileFileSize = (int)fileStream.Length;
+            Byte [] tmpFileContext = fileReader.ReadBytes(m_fileFileSize);
             fileStream.Close();
+            fileReader.Close();
             
             ShowStrInLog("文件大小0：" + m_fileFileSize.ToString() + "\r\n");
 
@@ -718,14 +718,14 @@ namespace SmartWatchTestTool
             dataLen -= 4;
             if (frameType == 0x02 || frameType == 0x01)
             {
-                byte curPort;
+                byte serial;
                 if (dataLen < 4)
                 {
                     return;
                 }
                 msgType = pFrame[4];
                 msgID = pFrame[5];
-                curPort = pFrame[6];
+                serial = pFrame[6];
                 subLen = pFrame[7];
                 // The sub-length must fit in the data after the 4-byte message header. Responses
                 // (type 1) need at least 2 bytes, presumably a status.
@@ -740,12 +740,12 @@ namespace SmartWatchTestTool
                     if (frameType == 0x01)
                     {
                         //响应
-                        ParseFileRspFrame(msgType, msgID, curPort, pFrame, 8, (UInt16)subLen);
+                        ParseFileRspFrame(msgType, msgID, serial, pFrame, 8, (UInt16)subLen);
                     }
                     else
                     {
                         //通知 
-                        ParseFileEvtFrame(msgType, msgID, curPort, pFrame, 8, (UInt16)subLen);
+                        ParseFileEvtFrame(msgType, msgID, serial, pFrame, 8, (UInt16)subLen);
                     }
                 }
 
