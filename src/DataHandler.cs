@@ -857,7 +857,7 @@ namespace SmartWatchTestTool
                 mtypeStr = "None";
                 // The serial is 12 bits: the low nibble of byte 5 is the high part and byte 4 the
                 // low part. For example, 0x01 and 0x23 give 0x123.
-                serial = (ushort)(((ushort)(pFrame[5] & 0x0f) << 8) + pFrame[4]);
+                serial = (ushort)(((pFrame[5] & 0x0f) << 8) + pFrame[4]);
                 Offset = 8;
                 channel = pFrame[6];
                 dataStr = m_protocol.GetStrInDataChannel(channel);
@@ -1162,7 +1162,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, (int)(pBody[offset]));
+                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, pBody[offset]);
                 }
             }
             else if (cmdID == ((byte)Protocol.EnmBtCmd.SETBTADDR))
@@ -1366,7 +1366,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, (int)(pBody[offset]));
+                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, pBody[offset]);
                 }
             }
             else if (cmdID == ((byte)Protocol.EnmLeCmd.SETLEADDR))
@@ -1900,7 +1900,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, (int)(pBody[offset]));
+                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, pBody[offset]);
                     m_btNameLength = pBody[offset];
                     m_btName = new byte[m_btNameLength];
                     Array.Copy(pBody, (offset + 1), m_btName, 0, m_btNameLength);
@@ -2093,7 +2093,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, (int)(pBody[offset]));
+                    m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 1, pBody[offset]);
                     m_leNameLength = pBody[offset];
                     m_leName = new byte[m_leNameLength];
                     Array.Copy(pBody, (offset + 1), m_leName, 0, m_leNameLength);
@@ -2179,7 +2179,7 @@ namespace SmartWatchTestTool
                 else
                 {
                     // Channel 0x00 or 0xFF combined with the paused state is shown as idle.
-                    if ((pBody[offset] == ((byte)(0x00)) || pBody[offset] == ((byte)(0xFF))) && pBody[offset + 1] == ((byte)Protocol.EnmAudCmd.STS_PAUSE))
+                    if ((pBody[offset] == 0x00 || pBody[offset] == 0xFF) && pBody[offset + 1] == ((byte)Protocol.EnmAudCmd.STS_PAUSE))
                     {
                         m_showFrameInfo += "通道-无; 状态:空闲";
 
@@ -2278,19 +2278,19 @@ namespace SmartWatchTestTool
                         if (pBody[offset + 1] == 0)
                         {
                             m_showFrameInfo += ("(UTF8编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, pBody[offset]);
                         }
                         else if (pBody[offset + 1] == 1)
                         {
                             m_showFrameInfo += ("(Unicode编码)");
                             // UTF-16 decoding reads byte pairs, so an odd length leaves the last
                             // byte as a replacement character.
-                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 2, pBody[offset]);
                         }
                         else
                         {
                             m_showFrameInfo += ("(未知编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, pBody[offset]);
                         }
                     }
                 }
@@ -2314,17 +2314,17 @@ namespace SmartWatchTestTool
                         if (pBody[offset + 1] == 0)
                         {
                             m_showFrameInfo += ("(UTF8编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, pBody[offset]);
                         }
                         else if (pBody[offset +1] == 1)
                         {
                             m_showFrameInfo += ("(Unicode编码)");
-                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 2, pBody[offset]);
                         }
                         else
                         {
                             m_showFrameInfo += ("(未知编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, (int)(pBody[offset]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 2, pBody[offset]);
                         }
                     }
                 }
@@ -2824,7 +2824,7 @@ namespace SmartWatchTestTool
 
                 {
                     m_showFrameInfo += ("信号强度-");
-                    colData = (byte)item.rssi;
+                    colData = item.rssi;
                     // RSSI is a signed byte. The sign bit selects the prefix, and XOR 0xFF gives
                     // the magnitude minus one. For example, 0xC3 is shown as negative 60.
                     if ((colData & 0x80) == 0)
@@ -2956,17 +2956,17 @@ namespace SmartWatchTestTool
                         if (pBody[offset + 4] == 0)
                         {
                             m_showFrameInfo += ("(UTF8编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 5, (int)(pBody[offset + 3]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 5, pBody[offset + 3]);
                         }
                         else if (pBody[offset + 4] == 1)
                         {
                             m_showFrameInfo += ("(Unicode编码)");
-                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 5, (int)(pBody[offset + 3]));
+                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 5, pBody[offset + 3]);
                         }
                         else
                         {
                             m_showFrameInfo += ("(未知编码)");
-                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 5, (int)(pBody[offset + 3]));
+                            m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset + 5, pBody[offset + 3]);
                         }
                     }
                 }
@@ -3139,7 +3139,7 @@ namespace SmartWatchTestTool
                 {
                     m_showFrameInfo += "号码(" + calllen.ToString() + "):";
                     if(calllen != 0)
-                        m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset+3, (int)(calllen));
+                        m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset+3, calllen);
                     m_showFrameInfo += "；";
                     // The name-length byte sits right after the number, and 2975 has already shown
                     // it to be in range.
@@ -3152,7 +3152,7 @@ namespace SmartWatchTestTool
                     {
                         m_showFrameInfo += "名字(" + namelen.ToString() + "):";
                         if (namelen != 0)
-                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 4 + calllen, (int)(namelen));
+                            m_showFrameInfo += System.Text.Encoding.Unicode.GetString(pBody, offset + 4 + calllen, namelen);
                         m_showFrameInfo += "；";
                     }
                 }

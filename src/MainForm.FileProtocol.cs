@@ -940,14 +940,14 @@ namespace SmartWatchTestTool
                       };
             object[] properties =  
                       {   
-                          (int)_dictionary,
-                          (int)_posStateBits,
-                          (int)_litContextBits,
-                          (int)_litPosBits,
-                          (int)_algorithm,
-                          (int)_numFastBytes,
-                          (string)_mf,
-                          (bool)_eos
+                          _dictionary,
+                          _posStateBits,
+                          _litContextBits,
+                          _litPosBits,
+                          _algorithm,
+                          _numFastBytes,
+                          _mf,
+                          _eos
                       };
             
 

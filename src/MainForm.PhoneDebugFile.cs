@@ -95,7 +95,7 @@ namespace SmartWatchTestTool
 
             try
             {
-                usbModeIndex = m_protocol.GetKeyInUsbMode((string)this.CmbDbgUsbMode.Text);
+                usbModeIndex = m_protocol.GetKeyInUsbMode(this.CmbDbgUsbMode.Text);
             }
             catch (Exception)
             {
@@ -120,7 +120,7 @@ namespace SmartWatchTestTool
 
             try
             {
-                phoneBookPosi = m_protocol.GetKeyInPBPosi((string)this.CmbDbgPBPosi.Text);
+                phoneBookPosi = m_protocol.GetKeyInPBPosi(this.CmbDbgPBPosi.Text);
             }
             catch (Exception)
             {
@@ -129,7 +129,7 @@ namespace SmartWatchTestTool
 
             try
             {
-                phoneBookType = m_protocol.GetKeyInPBType((string)this.CmbDbgPBType.Text);
+                phoneBookType = m_protocol.GetKeyInPBType(this.CmbDbgPBType.Text);
             }
             catch (Exception)
             {
@@ -138,7 +138,7 @@ namespace SmartWatchTestTool
 
             try
             {
-                phoneBookSort = m_protocol.GetKeyInPBSort((string)this.CmbDbgPBSort.Text);
+                phoneBookSort = m_protocol.GetKeyInPBSort(this.CmbDbgPBSort.Text);
             }
             catch (Exception)
             {
@@ -362,7 +362,7 @@ namespace SmartWatchTestTool
             if (this.CbxFileAddSign.Checked)
             {
                 SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
-                Byte[] sha1Value = sha1.ComputeHash(m_fileRawData, 0, (int)m_fileFileSize);
+                Byte[] sha1Value = sha1.ComputeHash(m_fileRawData, 0, m_fileFileSize);
  
                 Array.Copy( sha1Value, 0, m_fileRawData, m_fileFileSize, 20);
                 m_fileFileSize += 20;
@@ -382,13 +382,13 @@ namespace SmartWatchTestTool
                     // The output limit equals the input size. Output that would not fit makes
                     // Encode fail or return a count that is not smaller, and both cases fall back
                     // to no compression.
-                    compressCount = LZ4PCL.LZ4Codec.Encode( m_fileRawData, 0, (int)m_fileFileSize, newData, 0, (int)m_fileFileSize, m_fileComprType == 2);
+                    compressCount = LZ4PCL.LZ4Codec.Encode( m_fileRawData, 0, m_fileFileSize, newData, 0, m_fileFileSize, m_fileComprType == 2);
 
                     // Compression is kept only when it shrinks the data. The other case keeps the
                     // original buffer and size.
                     if( compressCount < m_fileFileSize)
                     {
-                        ShowStrInLog("文件压缩完成：压缩前-" + (((int)m_fileFileSize).ToString()) + ", 压缩后-" + compressCount.ToString() +"\r\n");
+                        ShowStrInLog("文件压缩完成：压缩前-" + m_fileFileSize.ToString() + ", 压缩后-" + compressCount.ToString() +"\r\n");
                         m_fileFileSize = compressCount;
                         m_fileRawData = newData;
                     }
@@ -445,12 +445,12 @@ namespace SmartWatchTestTool
                 if (index < TxtFileUsrAuthCode.Text.Length )
                     m_fileUsrAuthCode[index] = (byte)(TxtFileUsrAuthCode.Text[index]);
                 else
-                    m_fileUsrAuthCode[index] = (byte)(0);
+                    m_fileUsrAuthCode[index] = 0;
 
                 if (index < TxtFileUsrCrypCode.Text.Length)
                     m_fileUsrCrypCode[index]=(byte)(TxtFileUsrCrypCode.Text[index]);
                 else
-                    m_fileUsrCrypCode[index]=(byte)(0);
+                    m_fileUsrCrypCode[index]=0;
             }
 
             ShowStrInLog("TxtFileUsrAuthCode:");
@@ -666,7 +666,7 @@ namespace SmartWatchTestTool
             {
                 try
                 {
-                    this.m_serialPort.Write(this.m_protocol.m_sendFrame, 0, (int)this.m_protocol.m_sendLens);
+                    this.m_serialPort.Write(this.m_protocol.m_sendFrame, 0, this.m_protocol.m_sendLens);
                 }
                 catch (Exception )
                 {
@@ -708,7 +708,7 @@ namespace SmartWatchTestTool
             frameType = (byte)((pFrame[3] & 0xF0) >> 4);
             // The length is 12 bits: the low nibble of byte 3 is the high part and byte 2 the low
             // part. It covers the whole frame, so it must equal frameLen - 4.
-            dataLen = (ushort)((((ushort)(pFrame[3] & 0x0F)) << 8) + pFrame[2]);
+            dataLen = (ushort)(((pFrame[3] & 0x0F) << 8) + pFrame[2]);
 
             if ((dataLen + 4) != frameLen)
             {
@@ -740,12 +740,12 @@ namespace SmartWatchTestTool
                     if (frameType == 0x01)
                     {
                         //响应
-                        ParseFileRspFrame(msgType, msgID, serial, pFrame, 8, (UInt16)subLen);
+                        ParseFileRspFrame(msgType, msgID, serial, pFrame, 8, subLen);
                     }
                     else
                     {
                         //通知 
-                        ParseFileEvtFrame(msgType, msgID, serial, pFrame, 8, (UInt16)subLen);
+                        ParseFileEvtFrame(msgType, msgID, serial, pFrame, 8, subLen);
                     }
                 }
 

@@ -788,7 +788,7 @@ namespace SmartWatchTestTool
                     DelegateShowStrInLog("帧格式错误：[" + pktTypeStr + "]长度[pktLen<" + pktLen.ToString() + ">]错误！\r\n");
                     return;
                 }
-                msgLen = (UInt16)pFrame[7];
+                msgLen = pFrame[7];
                 if (pktLen < msgLen + 4 || (pktType == 1 && msgLen < 2))
                 {
                     DelegateShowStrInLog("帧格式错误：[" + pktTypeStr + "]长度[pktLen<" + pktLen.ToString() + ">-msgLen<" + msgLen.ToString() + ">]错误！\r\n");

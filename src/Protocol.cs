@@ -1335,7 +1335,7 @@ namespace SmartWatchTestTool
                 if (sAlneriaDevSerialMakeLength < 2)
                     return;
                 //entry frame body reception as received body length value
-                sAlneriaDevSerialMakeLength = (ushort)(((m_recvFrame[3] & 0x0F) << 8) | m_recvFrame[2]);
+                sAlneriaDevSerialMakeLength = ((m_recvFrame[3] & 0x0F) << 8) | m_recvFrame[2];
                 // The upper bound keeps the whole frame inside m_recvFrame. Length plus 2 CRC
                 // bytes plus 2 tail bytes must not exceed 268, so the length is at most 264. The
                 // lower bound of 4 is the two signs plus the two length and attribute bytes.
