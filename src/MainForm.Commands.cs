@@ -534,21 +534,21 @@ namespace SmartWatchTestTool
         {
             int len = 0;
             byte[] data = m_dataHandler.SysGetVersionCmd(ref len);
-            SysCmdSendHandler(1, data, len);
+            SysCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_SYS_VERSION, data, len);
         }
 
         private void BtnSysReboot_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.SysRebootCmd(ref len);
-            SysCmdSendHandler(2, data, len);
+            SysCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_SYS_REBOOT, data, len);
         }
 
         private void BtnSysPowerOff_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.SysPowerOffCmd(ref len);
-            SysCmdSendHandler(3, data, len);
+            SysCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_SYS_POWER_OFF, data, len);
         }
 
         /// <summary>
@@ -562,7 +562,7 @@ namespace SmartWatchTestTool
 
             data[len++] = 1;
             data[len++] = 3;
-            SysCmdSendHandler(5, data, len);
+            SysCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_SYS_SET_HEART, data, len);
         }
 
         private void BtnSysCloseHeart_Click(object sender, EventArgs e)
@@ -572,7 +572,7 @@ namespace SmartWatchTestTool
 
             data[len++] = 0;
             data[len++] = 3;
-            SysCmdSendHandler(5, data, len);
+            SysCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_SYS_SET_HEART, data, len);
         }
 
         /// <summary>
@@ -586,8 +586,8 @@ namespace SmartWatchTestTool
             string mtype;
             string mid;
 
-            ptype = m_protocol.GetStrInPType(0);
-            mtype = m_protocol.GetStrInMType(1);
+            ptype = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            mtype = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_SYS);
             mid = m_protocol.GetStrInMTypeSys(msgID, true);
             CmbSendPktType.Text = ptype;
             CmbSendMsgType.Text = mtype;
@@ -608,13 +608,13 @@ namespace SmartWatchTestTool
             msgBody[0] = 0;
             msgBody[1] = 1;
             msgBody[2] = 1;
-            BtCmdSendHandler(49, msgBody, 3);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_START_PAIR, msgBody, 3);
         }
 
         private void BtnBtClosePairMode_Click(object sender, EventArgs e)
         {
             byte[] msgBody = new byte[20];
-            BtCmdSendHandler(50, msgBody, 0);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_CLOSE_PAIR, msgBody, 0);
         }
 
         private void BtnBtConnectDev_Click(object sender, EventArgs e)
@@ -628,7 +628,7 @@ namespace SmartWatchTestTool
             // GetInqDevAddr must return at least 6 bytes, or Array.Copy throws. Those 6 bytes fill
             // data[4..9] after 4 zero bytes, giving a 10-byte body.
             Array.Copy(addr, 0, data, 4, 6);
-            BtCmdSendHandler(1, data, 10);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_CONNECT, data, 10);
         }
 
         private void BtnBtDisconnDev_Click(object sender, EventArgs e)
@@ -639,7 +639,7 @@ namespace SmartWatchTestTool
             data[1] = 0;
             // The 6 address bytes follow 2 zero bytes, giving an 8-byte body.
             Array.Copy(addr, 0, data, 2, 6);
-            BtCmdSendHandler(2, data, 8);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_DISCONN, data, 8);
         }
 
         /// <summary>
@@ -701,28 +701,28 @@ namespace SmartWatchTestTool
             }
             int len = 0;
             byte[] data = m_dataHandler.SysBtInquiryCmd(tp, count, wind, loop, rssi, ref len);
-            BtCmdSendHandler(5, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_INQUIRY, data, len);
         }
 
         private void BtnBtInqCancel_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.SysInqCancelCmd(ref len);
-            BtCmdSendHandler(6, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_INQ_CANCEL, data, len);
         }
 
         private void BtnBtGetName_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.SysGetBtNameCmd(ref len);
-            BtCmdSendHandler(17, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_GET_NAME, data, len);
         }
 
         private void BtnBTGetAddr_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.SysGetBtAddrCmd(ref len);
-            BtCmdSendHandler(18, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_GET_ADDR, data, len);
         }
 
         private void BtnBtSetName_Click(object sender, EventArgs e)
@@ -744,7 +744,7 @@ namespace SmartWatchTestTool
                     data[1 + i] = (byte)(TxtBtDevName.Text[i] & 0xff);
                 }
                 len = 1 + TxtBtDevName.Text.Length;
-                BtCmdSendHandler(19, data, len);
+                BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_SET_NAME, data, len);
             }
         }
 
@@ -766,7 +766,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    BtCmdSendHandler(20, data, 6);
+                    BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_SET_ADDR, data, 6);
                 }
             }
         }
@@ -775,14 +775,14 @@ namespace SmartWatchTestTool
         {
             int len = 0;
             byte[] data = new byte[20];
-            BtCmdSendHandler(21, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_VOL_INC, data, len);
         }
 
         private void BtnBtVolDec_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = new byte[20];
-            BtCmdSendHandler(22, data, len);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_VOL_DEC, data, len);
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace SmartWatchTestTool
             data[1] = 0xff;
             m_dataHandler.ClrBtConnDev();
             m_dataHandler.m_BtConnDevIsChange = true;
-            BtCmdSendHandler(36, data, 2);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_GET_CDL, data, 2);
         }
 
         private void BtnBtGetPDL_Click(object sender, EventArgs e)
@@ -806,7 +806,7 @@ namespace SmartWatchTestTool
             data[1] = 0xff;
             m_dataHandler.ClrBtPeerDev();
             m_dataHandler.m_BtPeerDevIsChange = true;
-            BtCmdSendHandler(33, data, 2);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_GET_PDL, data, 2);
         }
 
         private void BtnBtDelPDL_Click(object sender, EventArgs e)
@@ -819,7 +819,7 @@ namespace SmartWatchTestTool
             Array.Copy(addr, 0, data, 1, 6);
             m_dataHandler.ClrBtPeerDev();
             m_dataHandler.m_BtPeerDevIsChange = true;
-            BtCmdSendHandler(34, data, 7);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_DEL_PDL, data, 7);
         }
 
         private void BtnBtClrPDL_Click(object sender, EventArgs e)
@@ -827,7 +827,7 @@ namespace SmartWatchTestTool
             m_dataHandler.ClrBtPeerDev();
             m_dataHandler.m_BtPeerDevIsChange = true;
             // With a null body and a zero length, bytesToHexStr is never reached.
-            BtCmdSendHandler(35, null, 0);
+            BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_CLS_PDL, null, 0);
         }
 
         /// <summary>
@@ -839,8 +839,8 @@ namespace SmartWatchTestTool
             string mtype;
             string mid;
 
-            ptype = m_protocol.GetStrInPType(0);
-            mtype = m_protocol.GetStrInMType(2);
+            ptype = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            mtype = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_BT);
             mid = m_protocol.GetStrInMTypeBt(msgID, true);
             CmbSendPktType.Text = ptype;
             CmbSendMsgType.Text = mtype;
@@ -857,7 +857,7 @@ namespace SmartWatchTestTool
         {
             int len = 0;
             byte[] data = new byte[20];
-            LeCmdSendHandler(17, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_GET_NAME, data, len);
         }
 
         private void BtnLeSetName_Click(object sender, EventArgs e)
@@ -876,7 +876,7 @@ namespace SmartWatchTestTool
                     data[1 + i] = (byte)(TxtLeName.Text[i] & 0xff);
                 }
                 len = 1 + TxtLeName.Text.Length;
-                LeCmdSendHandler(19, data, len);
+                LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_SET_NAME, data, len);
             }
         }
 
@@ -884,7 +884,7 @@ namespace SmartWatchTestTool
         {
             int len = 0;
             byte[] data = new byte[20];
-            LeCmdSendHandler(18, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_GET_ADDR, data, len);
         }
 
         private void BtnLeSetAddr_Click(object sender, EventArgs e)
@@ -903,7 +903,7 @@ namespace SmartWatchTestTool
                 }
                 else
                 {
-                    LeCmdSendHandler(20, data, 6);
+                    LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_SET_ADDR, data, 6);
                 }
             }
         }
@@ -927,14 +927,14 @@ namespace SmartWatchTestTool
             data[len++] = (byte)(tmp & 0xff);
             data[len++] = (byte)((tmp & 0xff00) >> 8);
             data[len++] = 0;
-            LeCmdSendHandler(6, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_START_ADV, data, len);
         }
 
         private void BtnLeCloseAdv_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = new byte[20];
-            LeCmdSendHandler(7, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_CLOSE_ADV, data, len);
         }
 
         private void BtnLeCloseConn_Click(object sender, EventArgs e)
@@ -951,21 +951,21 @@ namespace SmartWatchTestTool
             data[len++] = 0;
             data[len++] = 0;
             data[len++] = 0;
-            LeCmdSendHandler(2, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_DISCONN, data, len);
         }
 
         private void BtnLeVolInc_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = new byte[20];
-            LeCmdSendHandler(21, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_VOL_INC, data, len);
         }
 
         private void BtnLeVolDec_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = new byte[20];
-            LeCmdSendHandler(22, data, len);
+            LeCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_LE_VOL_DEC, data, len);
         }
 
         /// <summary>
@@ -977,8 +977,8 @@ namespace SmartWatchTestTool
             string mtype;
             string mid;
 
-            ptype = m_protocol.GetStrInPType(0);
-            mtype = m_protocol.GetStrInMType(3);
+            ptype = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            mtype = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_LE);
             mid = m_protocol.GetStrInMTypeLe(msgID, true);
             CmbSendPktType.Text = ptype;
             CmbSendMsgType.Text = mtype;
@@ -995,77 +995,77 @@ namespace SmartWatchTestTool
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(1, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_PLAY_START, data, len);
         }
 
         private void BtnAudioClosePlay_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(2, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_PLAY_CLOSE, data, len);
         }
 
         private void BtnAudioPlayNext_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(5, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_PLAY_NEXT, data, len);
         }
         
         private void BtnAudioPlayPrev_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(6, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_PLAY_PREV, data, len);
         }
 
         private void BthAudioGetPlayProg_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(18, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_PROGRESS, data, len);
         }
 
         private void BtnAudioGetPlayState_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(17, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_STATE, data, len);
         }
 
         private void BtnAudioGetFileName_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(20, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_FILENAME, data, len);
         }
 
         private void BtnAudioGetSongName_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(21, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_SINGER, data, len);
         }
 
         private void BtnAudioGetPlayTime_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(19, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_DURATION, data, len);
         }
 
         private void BtnAudioGetPlayMode_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(33, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_PLAY_MODE, data, len);
         }
 
         private void BtnAudioSetPlayMode_Click(object sender, EventArgs e)
         {
             byte[] data = new byte[20];
             data[0] = 0;
-            AudCmdSendHandler(34, data, 1);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_SET_PLAY_MODE, data, 1);
         }
 
         private void BtnAudioGetCurVol_Click(object sender, EventArgs e)
@@ -1093,7 +1093,7 @@ namespace SmartWatchTestTool
             {
                 data[0] = 0;
             }
-            AudCmdSendHandler(35, data, 1);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_GET_VOLUME, data, 1);
         }
 
         private void BtnAudioSetCurVol_Click(object sender, EventArgs e)
@@ -1121,7 +1121,7 @@ namespace SmartWatchTestTool
             }
             // The set-volume level is fixed at 60.
             data[1] = 60;
-            AudCmdSendHandler(36, data, 2);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_SET_VOLUME, data, 2);
         }
 
         private void BtnAudioVolInc_Click(object sender, EventArgs e)
@@ -1147,7 +1147,7 @@ namespace SmartWatchTestTool
             {
                 data[0] = 0;
             }
-            AudCmdSendHandler(37, data, 1);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_INC_VOLUME, data, 1);
         }
 
         private void BtnAudioVolDec_Click(object sender, EventArgs e)
@@ -1173,7 +1173,7 @@ namespace SmartWatchTestTool
             {
                 data[0] = 0;
             }
-            AudCmdSendHandler(38, data, 1);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_DEC_VOLUME, data, 1);
         }
 
         private void BtnAudioStartReport_Click(object sender, EventArgs e)
@@ -1181,14 +1181,14 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             data[0] = 30;
             data[1] = 0;
-            AudCmdSendHandler(39, data, 2);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_START_REPORT, data, 2);
         }
 
         private void BtnAudioCloseReport_Click(object sender, EventArgs e)
         {
             int len = 0;
             byte[] data = m_dataHandler.AudCommNull(ref len);
-            AudCmdSendHandler(40, data, len);
+            AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_CLOSE_REPORT, data, len);
         }
 
         /// <summary>
@@ -1200,8 +1200,8 @@ namespace SmartWatchTestTool
             string mtype;
             string mid;
 
-            ptype = m_protocol.GetStrInPType(0);
-            mtype = m_protocol.GetStrInMType(7);
+            ptype = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            mtype = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_AUDIO);
             mid = m_protocol.GetStrInMTypeAudio(msgID, true);
             CmbSendPktType.Text = ptype;
             CmbSendMsgType.Text = mtype;
@@ -1245,7 +1245,7 @@ namespace SmartWatchTestTool
             {
                 data[index++] = (byte)TxtPhoneNumber.Text[i];
             }
-            CallCmdSendHandler(1, data, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_DIAL, data, index);
         }
 
         private void BtnPhoneHungupWait_Click(object sender, EventArgs e)
@@ -1263,7 +1263,7 @@ namespace SmartWatchTestTool
             // Call-control message 2 takes a second byte: 0 to hang up waiting, 1 to activate
             // waiting, 2 to resume.
             data[index++] = 0;
-            CallCmdSendHandler(2, data, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HOLD, data, index);
         }
 
         private void BthPhoneActiveWait_Click(object sender, EventArgs e)
@@ -1279,7 +1279,7 @@ namespace SmartWatchTestTool
                 data[index++] = 0;
             }
             data[index++] = 1;
-            CallCmdSendHandler(2, data, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HOLD, data, index);
         }
 
         private void BtnPhoneResumeWait_Click(object sender, EventArgs e)
@@ -1295,7 +1295,7 @@ namespace SmartWatchTestTool
                 data[index++] = 0;
             }
             data[index++] = 2;
-            CallCmdSendHandler(2, data, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HOLD, data, index);
         }
 
         private void BtnPhoneRedial_Click(object sender, EventArgs e)
@@ -1310,7 +1310,7 @@ namespace SmartWatchTestTool
             {
                 data[index++] = 0;
             }
-            CallCmdSendHandler(3, data, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_REDIAL, data, index);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace SmartWatchTestTool
                 msgBody[index++] = 0;
             }
 
-            CallCmdSendHandler(4, msgBody, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_ACCEPT, msgBody, index);
         }
 
         private void BtnPhoneHungUp_Click(object sender, System.EventArgs e)
@@ -44,7 +44,7 @@ namespace SmartWatchTestTool
                 msgBody[index++] = 0;
             }
 
-            CallCmdSendHandler(6, msgBody, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HUNGUP, msgBody, index);
         }
 
         private void BtnPhoneReject_Click(object sender, System.EventArgs e)
@@ -61,7 +61,7 @@ namespace SmartWatchTestTool
                 msgBody[index++] = 0;
             }
 
-            CallCmdSendHandler(5, msgBody, index);
+            CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_REJECT, msgBody, index);
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace SmartWatchTestTool
         /// </summary>
         private void CallCmdSendHandler(int msgID, byte[] msgBody, int bodyLen)
         {
-            string strPktType = m_protocol.GetStrInPType(0);
-            string strMsgType = m_protocol.GetStrInMType(6);
+            string strPktType = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            string strMsgType = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_CALL);
             string strMsgId = m_protocol.GetStrInMTypeCall(msgID, true);
 
             this.CmbSendPktType.Text = strPktType;
@@ -105,7 +105,7 @@ namespace SmartWatchTestTool
             offset = 0;
             msgBody[offset++] = (byte)(usbModeIndex & 0xFF);
 
-            DbgCmdSendHandler(3, msgBody, offset);
+            DbgCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_DBG_SET_USB_MODE, msgBody, offset);
         }
 
         private void BtnDbgSysnBook_Click(object sender, System.EventArgs e)
@@ -176,7 +176,7 @@ namespace SmartWatchTestTool
             msgBody[offset++] = (byte)(phoneBookNumber & 0xFF);
             msgBody[offset++] = (byte)((phoneBookNumber & 0xFF00) >> 8);
 
-            DbgCmdSendHandler(2, msgBody, offset);
+            DbgCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_DBG_GET_PHONE_BOOK, msgBody, offset);
         }
 
         private void BtnDbgStartTone_Click(object sender, System.EventArgs e)
@@ -210,13 +210,13 @@ namespace SmartWatchTestTool
             // The tone count is one byte, so values above 255 wrap.
             msgBody[offset++] = (byte)(toneCount);
 
-            DbgCmdSendHandler(1, msgBody, offset);
+            DbgCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_DBG_START_TONE, msgBody, offset);
         }
 
         private void DbgCmdSendHandler(int msgID, byte[] msgBody, int bodyLen)
         {
-            string strPktType = m_protocol.GetStrInPType(0);
-            string strMsgType = m_protocol.GetStrInMType(4);
+            string strPktType = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+            string strMsgType = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_DBG);
             string strMsgId = m_protocol.GetStrInMTypeDbg(msgID, true);
 
             this.CmbSendPktType.Text = strPktType;
@@ -533,8 +533,8 @@ namespace SmartWatchTestTool
             }
             else
             {
-                string strPktType = m_protocol.GetStrInPType(0);
-                string strMsgType = m_protocol.GetStrInMType(5);
+                string strPktType = m_protocol.GetStrInPType(Protocol.TLKPRT_COMM_PTYPE_CMD);
+                string strMsgType = m_protocol.GetStrInMType(Protocol.TLKPRT_COMM_MTYPE_FILE);
                 string strMsgId = m_protocol.GetStrInMTypeFile(msgID, true);
 
                 this.CmbSendPktType.Text = strPktType;
