@@ -660,7 +660,7 @@ namespace SmartWatchTestTool
             // last packet uses m_fileLastLens.
             System.Array.Copy(m_fileRawData, (m_fileTransNumb - 1) * m_fileUnitLens, msgBodyBuff, 0, msgBodyLen);
 
-            retValue = this.m_protocol.MakeFrame(3, msgHeadBuff, msgHeadLen, msgBodyBuff, msgBodyLen);
+            retValue = this.m_protocol.MakeFrame(Protocol.TLKPRT_COMM_PTYPE_DAT, msgHeadBuff, msgHeadLen, msgBodyBuff, msgBodyLen);
 
             if (retValue)
             {
@@ -716,7 +716,7 @@ namespace SmartWatchTestTool
             }
             // After this, dataLen counts only the bytes that follow the frame header.
             dataLen -= 4;
-            if (frameType == 0x02 || frameType == 0x01)
+            if (frameType == Protocol.TLKPRT_COMM_PTYPE_EVT || frameType == Protocol.TLKPRT_COMM_PTYPE_RSP)
             {
                 byte serial;
                 if (dataLen < 4)
@@ -729,15 +729,15 @@ namespace SmartWatchTestTool
                 subLen = pFrame[7];
                 // The sub-length must fit in the data after the 4-byte message header. Responses
                 // (type 1) need at least 2 bytes, presumably a status.
-                if (dataLen < (subLen + 4) ||  frameType == 0x01 && subLen < 2)
+                if (dataLen < (subLen + 4) ||  frameType == Protocol.TLKPRT_COMM_PTYPE_RSP && subLen < 2)
                 {
                     return;
                 }
                 // Only file messages (type 5) are dispatched; all other types are dropped without
                 // a log.
-                if (msgType == 0x05)
+                if (msgType == Protocol.TLKPRT_COMM_MTYPE_FILE)
                 {
-                    if (frameType == 0x01)
+                    if (frameType == Protocol.TLKPRT_COMM_PTYPE_RSP)
                     {
                         //响应
                         ParseFileRspFrame(msgType, msgID, serial, pFrame, 8, subLen);

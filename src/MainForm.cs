@@ -536,7 +536,7 @@ namespace SmartWatchTestTool
         private bool DeviceSendHandler(byte[] pData, int length)
         {
             string strMType, strMsgID;
-            byte hdrLens;
+            byte keyPType;
             bool isUpdate;
             byte[] pHeader = new byte[32];
             ushort frameSerial, headerLens;
@@ -609,7 +609,7 @@ namespace SmartWatchTestTool
                 pHeader[headerLens++] = (byte)frameSerial;
                 pHeader[headerLens++] = (byte)length;
 
-                hdrLens = 0;
+                keyPType = Protocol.TLKPRT_COMM_PTYPE_CMD;
             }
             else
             {
@@ -632,12 +632,12 @@ namespace SmartWatchTestTool
                 // back.
                 pHeader[headerLens++] = (byte)(length - 1);
 
-                // The header-length argument passed to MakeFrame is 0 for CMD and 3 for DAT. Keep
-                // it in step with the header layout above.
-                hdrLens = 3;
+                // The packet type passed to MakeFrame is CMD or DAT. Keep it in step with the
+                // header layout above.
+                keyPType = Protocol.TLKPRT_COMM_PTYPE_DAT;
             }
 
-            if (!m_protocol.MakeFrame(hdrLens, pHeader, headerLens, pData, (ushort)length))
+            if (!m_protocol.MakeFrame(keyPType, pHeader, headerLens, pData, (ushort)length))
             {
                 DelegateShowStrInLog("发送失败：组包失败！\r\n");
                 return false;
@@ -755,7 +755,7 @@ namespace SmartWatchTestTool
 
             // Type 3 is DAT. Its length byte holds length-1, and its serial is 12 bits taken from
             // bytes 4 and 5.
-            if (pktType == 3)
+            if (pktType == Protocol.TLKPRT_COMM_PTYPE_DAT)
             {
                 keyMType = 0;
                 MTypeStr = "None";
@@ -781,7 +781,7 @@ namespace SmartWatchTestTool
                 if (MsgIDStr == "")
                     MsgIDStr = "Unknown";
             }
-            else if (pktType == 0 || pktType == 1 || pktType == 2)
+            else if (pktType == Protocol.TLKPRT_COMM_PTYPE_CMD || pktType == Protocol.TLKPRT_COMM_PTYPE_RSP || pktType == Protocol.TLKPRT_COMM_PTYPE_EVT)
             {
                 if (pktLen < 4)
                 {
@@ -789,7 +789,7 @@ namespace SmartWatchTestTool
                     return;
                 }
                 msgLen = pFrame[7];
-                if (pktLen < msgLen + 4 || (pktType == 1 && msgLen < 2))
+                if (pktLen < msgLen + 4 || (pktType == Protocol.TLKPRT_COMM_PTYPE_RSP && msgLen < 2))
                 {
                     DelegateShowStrInLog("帧格式错误：[" + pktTypeStr + "]长度[pktLen<" + pktLen.ToString() + ">-msgLen<" + msgLen.ToString() + ">]错误！\r\n");
                     return;
@@ -806,11 +806,11 @@ namespace SmartWatchTestTool
                     MsgIDStr = "Unknown";
                 // The last argument is false only for type 2, which selects a different MsgID name
                 // table for that type.
-                MsgIDStr = m_protocol.GetMsgStrByMType(MTypeStr, keyMsgID, (pktType != 2));
+                MsgIDStr = m_protocol.GetMsgStrByMType(MTypeStr, keyMsgID, (pktType != Protocol.TLKPRT_COMM_PTYPE_EVT));
                 if (MsgIDStr == "")
                     MsgIDStr = "Unknown";
 
-                if (pktType == 1)
+                if (pktType == Protocol.TLKPRT_COMM_PTYPE_RSP)
                 {
                     string strVal = "";
                     byte keyStatus = pFrame[8];
@@ -835,7 +835,7 @@ namespace SmartWatchTestTool
             // than "None".
             if (msgLen == 0)
             {
-                if (pktType != 1)
+                if (pktType != Protocol.TLKPRT_COMM_PTYPE_RSP)
                     bodyStr += "None";
             }
             else if (msgLen <= 32)

@@ -1219,7 +1219,7 @@ namespace SmartWatchTestTool
             // Only the low four bits of pktType are kept, and they go into the high nibble of byte
             // 3. The low nibble of byte 3 is left zero for the upper length bits. For example, DAT
             // (3) gives 0x30.
-            byte packtype = (byte)((pktType & ALNERIA_EREPEAT) << 4);
+            byte packtype = (byte)((pktType & 0x0F) << 4);
             m_sendFrame[m_sendLens++] = (packtype);//communication channel
             // The copies are skipped when a length is zero, so pHead or pBody may then be null.
             // headLen plus bodyLen must stay within 260, the buffer size less the 8 framing bytes.
