@@ -248,9 +248,9 @@ namespace SmartWatchTestTool
                 // The text must match GetBtPeerDevString's format exactly, including the
                 // device-type label, or the lookup returns -1.
                 str = bytesToHexStr(item.btaddr, 0, 6, ":") + "[";
-                if (item.dtype == 1) str += "电脑设备";
-                else if (item.dtype == 2) str += "手机设备";
-                else if (item.dtype == 4) str += "耳机音箱";
+                if (item.dtype == ((byte)StaticData.EnmDevType.COMPUTER)) str += "电脑设备";
+                else if (item.dtype == ((byte)StaticData.EnmDevType.PHONE)) str += "手机设备";
+                else if (item.dtype == ((byte)StaticData.EnmDevType.HEARDSET)) str += "耳机音箱";
                 else str += "未知设备";
                 str += "]";
                 if (text == str)
@@ -277,9 +277,9 @@ namespace SmartWatchTestTool
                 item = m_BtPeerDevList[i];
 
                 str = bytesToHexStr(item.btaddr, 0, 6, ":") + "[";
-                if (item.dtype == 1) str += "电脑设备";
-                else if (item.dtype == 2) str += "手机设备";
-                else if (item.dtype == 4) str += "耳机音箱";
+                if (item.dtype == ((byte)StaticData.EnmDevType.COMPUTER)) str += "电脑设备";
+                else if (item.dtype == ((byte)StaticData.EnmDevType.PHONE)) str += "手机设备";
+                else if (item.dtype == ((byte)StaticData.EnmDevType.HEARDSET)) str += "耳机音箱";
                 else str += "未知设备";
                 str += "]";
                 resultList.Add(str);
@@ -405,9 +405,9 @@ namespace SmartWatchTestTool
                 item = m_BtInqDevList[i];
 
                 str = bytesToHexStr(item.btaddr, 0, 6, ":") + "[";
-                if (item.dtype == 1) str += "电脑设备";
-                else if (item.dtype == 2) str += "手机设备";
-                else if (item.dtype == 4) str += "耳机音箱";
+                if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_COMPUTER)) str += "电脑设备";
+                else if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_PHONE)) str += "手机设备";
+                else if (item.dtype == ((byte)Protocol.EnmInqDevType.INQ_HEADSET)) str += "耳机音箱";
                 else str += "未知设备";
                 if (item.nameLen != 0)
                 {
@@ -732,31 +732,31 @@ namespace SmartWatchTestTool
         {
             switch (value)
             {
-                case 0:
+                case Protocol.TLKPRT_COMM_BT_CHN_ACL:
                     return "ACL";
-                case 1:
+                case Protocol.TLKPRT_COMM_BT_CHN_SCO:
                     return "SCO";
-                case 0x10:
+                case Protocol.TLKPRT_COMM_BT_CHN_SPP:
                     return "SPP";
-                case 0x11:
+                case Protocol.TLKPRT_COMM_BT_CHN_HFP_HF:
                     return "HFP-HF";
-                case 0x12:
+                case Protocol.TLKPRT_COMM_BT_CHN_HFP_AG:
                     return "HFP-AG";
-                case 0x13:
+                case Protocol.TLKPRT_COMM_BT_CHN_A2DP_SNK:
                     return "A2DP-SNK";
-                case 0x14:
+                case Protocol.TLKPRT_COMM_BT_CHN_A2DP_SRC:
                     return "A2DP-SRC";
-                case 0x15:
+                case Protocol.TLKPRT_COMM_BT_CHN_AVRCP:
                     return "AVRCP";
-                case 0x16:
+                case Protocol.TLKPRT_COMM_BT_CHN_MAP:
                     return "MAP";
-                case 0x17:
+                case Protocol.TLKPRT_COMM_BT_CHN_PBAP:
                     return "PBAP";
-                case 0x22:
+                case Protocol.TLKPRT_COMM_BT_CHN_HID:
                     return "HID";
-                case 0x21:
+                case Protocol.TLKPRT_COMM_BT_CHN_ATT:
                     return "ATT";
-                case 0x23:
+                case Protocol.TLKPRT_COMM_BT_CHN_IAP:
                     return "IAP";
                 default:
                     return "Unknown";
@@ -766,21 +766,21 @@ namespace SmartWatchTestTool
         {
             switch (value)
             {
-                case 0x00:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_AUTO:
                     return "Auto";
-                case 0x01:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_PLAY:
                     return "Play";
-                case 0x02:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_TONE:
                     return "Tone";
-                case 0x06:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_SCO:
                     return "SCO";
-                case 0x07:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_HFP_HF:
                     return "HFP-HF";
-                case 0x08:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_HFP_AG:
                     return "HFP-AG";
-                case 0x0A:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_A2DP_SNK:
                     return "A2DP-SNK";
-                case 0x09:
+                case Protocol.TLKPRT_COMM_AUDIO_CHN_A2DP_SRC:
                     return "A2DP-SRC";
                 default:
                     return "Unknown";
@@ -1724,9 +1724,9 @@ namespace SmartWatchTestTool
         public void ParseRspFrame(byte mtype, byte cmdID, byte serial, byte[] pBody, ushort offset, ushort msgLen)
         {
             m_showFrameInfo = "Recv[RSP]";
-            // Only status SUCCESS or 0x02 goes on to a per-module decode. Any other status logs
+            // Only status SUCCESS or COMPLETE goes on to a per-module decode. Any other status logs
             // the status and reason bytes and skips the payload.
-            if (pBody[offset] != (byte)Protocol.EnmRspStatus.SUCCESS && pBody[offset] != 0x02)
+            if (pBody[offset] != (byte)Protocol.EnmRspStatus.SUCCESS && pBody[offset] != Protocol.TLKPRT_COMM_RSP_STATUE_COMPLETE)
             {
                 m_showFrameInfo += "[RSP-Status:";
                 if (pBody[offset] == (byte)Protocol.EnmRspStatus.SUCCESS)
@@ -3113,7 +3113,7 @@ namespace SmartWatchTestTool
                 byte calldir;
                 byte calllen;
                 callrole = pBody[offset];
-                if (callrole == 0)
+                if (callrole == Protocol.TLKPRT_COMM_CALL_ROLE_HF)
                     m_showFrameInfo += "角色：HF；";
                 else
                     m_showFrameInfo += "角色：AG；";

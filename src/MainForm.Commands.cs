@@ -605,9 +605,9 @@ namespace SmartWatchTestTool
         private void BtnBtStartPairMode_Click(object sender, EventArgs e)
         {
             byte[] msgBody = new byte[20];
-            msgBody[0] = 0;
-            msgBody[1] = 1;
-            msgBody[2] = 1;
+            msgBody[0] = (byte)Protocol.EnmBtCmd.SCAN_IF_BUSY_RETURN;
+            msgBody[1] = (byte)Protocol.EnmBtCmd.INQ_SCAN_ENABLE;
+            msgBody[2] = (byte)Protocol.EnmBtCmd.PAGE_SCAN_ENABLE;
             BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_START_PAIR, msgBody, 3);
         }
 
@@ -621,8 +621,8 @@ namespace SmartWatchTestTool
         {
             byte[] data = new byte[20];
             byte[] addr = m_dataHandler.GetInqDevAddr(CmbBtInqList.Text);
-            data[0] = 0;
-            data[1] = 0;
+            data[0] = (byte)Protocol.EnmBtCmd.CONNECT_FORMAT_ADDR;
+            data[1] = Protocol.TLKPRT_COMM_BT_CHN_ACL;
             data[2] = 0;
             data[3] = 0;
             // GetInqDevAddr must return at least 6 bytes, or Array.Copy throws. Those 6 bytes fill
@@ -635,8 +635,8 @@ namespace SmartWatchTestTool
         {
             byte[] data = new byte[20];
             byte[] addr = m_dataHandler.GetConnDevAddr(CmbBtConnList.Text);
-            data[0] = 0;
-            data[1] = 0;
+            data[0] = (byte)Protocol.EnmBtCmd.CONNECT_FORMAT_ADDR;
+            data[1] = Protocol.TLKPRT_COMM_BT_CHN_ACL;
             // The 6 address bytes follow 2 zero bytes, giving an 8-byte body.
             Array.Copy(addr, 0, data, 2, 6);
             BtCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_BT_DISCONN, data, 8);
@@ -1064,7 +1064,7 @@ namespace SmartWatchTestTool
         private void BtnAudioSetPlayMode_Click(object sender, EventArgs e)
         {
             byte[] data = new byte[20];
-            data[0] = 0;
+            data[0] = (byte)Protocol.EnmAudCmd.CYCLE_MODE;
             AudCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_AUDIO_SET_PLAY_MODE, data, 1);
         }
 
@@ -1075,19 +1075,19 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (CmbAudVolType.Text == "音乐音量")
             {
-                data[0] = 1;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_MUSIC;
             }
             else if (CmbAudVolType.Text == "语音音量")
             {
-                data[0] = 2;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_VOICE;
             }
             else if (CmbAudVolType.Text == "耳机音量")
             {
-                data[0] = 3;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_EARPHONE;
             }
             else if (CmbAudVolType.Text == "提示音量")
             {
-                data[0] = 4;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_PROMPT;
             }
             else
             {
@@ -1101,19 +1101,19 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (CmbAudVolType.Text == "音乐音量")
             {
-                data[0] = 1;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_MUSIC;
             }
             else if (CmbAudVolType.Text == "语音音量")
             {
-                data[0] = 2;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_VOICE;
             }
             else if (CmbAudVolType.Text == "耳机音量")
             {
-                data[0] = 3;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_EARPHONE;
             }
             else if (CmbAudVolType.Text == "提示音量")
             {
-                data[0] = 4;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_PROMPT;
             }
             else
             {
@@ -1129,19 +1129,19 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (CmbAudVolType.Text == "音乐音量")
             {
-                data[0] = 1;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_MUSIC;
             }
             else if (CmbAudVolType.Text == "语音音量")
             {
-                data[0] = 2;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_VOICE;
             }
             else if (CmbAudVolType.Text == "耳机音量")
             {
-                data[0] = 3;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_EARPHONE;
             }
             else if (CmbAudVolType.Text == "提示音量")
             {
-                data[0] = 4;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_PROMPT;
             }
             else
             {
@@ -1155,19 +1155,19 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (CmbAudVolType.Text == "音乐音量")
             {
-                data[0] = 1;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_MUSIC;
             }
             else if (CmbAudVolType.Text == "语音音量")
             {
-                data[0] = 2;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_VOICE;
             }
             else if (CmbAudVolType.Text == "耳机音量")
             {
-                data[0] = 3;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_EARPHONE;
             }
             else if (CmbAudVolType.Text == "提示音量")
             {
-                data[0] = 4;
+                data[0] = (byte)Protocol.EnmAudSetVol.VOL_PROMPT;
             }
             else
             {
@@ -1222,11 +1222,11 @@ namespace SmartWatchTestTool
             // The first body byte is 1 when ChkPhoneIsAgCtrl is checked and 0 otherwise.
             if (ChkPhoneIsAgCtrl.Checked)
             {
-                data[index++] = 1;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                data[index++] = 0;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
             // The length is cast to byte before the zero check, so exactly 256 characters reads as
             // empty.
@@ -1254,11 +1254,11 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (ChkPhoneIsAgCtrl.Checked)
             {
-                data[index++] = 1;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                data[index++] = 0;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
             // Call-control message 2 takes a second byte: 0 to hang up waiting, 1 to activate
             // waiting, 2 to resume.
@@ -1272,11 +1272,11 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (ChkPhoneIsAgCtrl.Checked)
             {
-                data[index++] = 1;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                data[index++] = 0;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
             data[index++] = 1;
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HOLD, data, index);
@@ -1288,11 +1288,11 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (ChkPhoneIsAgCtrl.Checked)
             {
-                data[index++] = 1;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                data[index++] = 0;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
             data[index++] = 2;
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HOLD, data, index);
@@ -1304,11 +1304,11 @@ namespace SmartWatchTestTool
             byte[] data = new byte[20];
             if (ChkPhoneIsAgCtrl.Checked)
             {
-                data[index++] = 1;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                data[index++] = 0;
+                data[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_REDIAL, data, index);
         }

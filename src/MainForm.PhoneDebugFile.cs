@@ -20,11 +20,11 @@ namespace SmartWatchTestTool
 
             if (this.ChkPhoneIsAgCtrl.Checked)
             {
-                msgBody[index++] = 1;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                msgBody[index++] = 0;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
 
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_ACCEPT, msgBody, index);
@@ -37,11 +37,11 @@ namespace SmartWatchTestTool
 
             if (this.ChkPhoneIsAgCtrl.Checked)
             {
-                msgBody[index++] = 1;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                msgBody[index++] = 0;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
 
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_HUNGUP, msgBody, index);
@@ -54,11 +54,11 @@ namespace SmartWatchTestTool
 
             if (this.ChkPhoneIsAgCtrl.Checked)
             {
-                msgBody[index++] = 1;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_AG;
             }
             else
             {
-                msgBody[index++] = 0;
+                msgBody[index++] = Protocol.TLKPRT_COMM_CALL_ROLE_HF;
             }
 
             CallCmdSendHandler(Protocol.TLKPRT_COMM_CMDID_CALL_REJECT, msgBody, index);
@@ -253,12 +253,12 @@ namespace SmartWatchTestTool
             else if( this.CmbFileType.Text == "MP3" ) m_fileType = 0x91;
             else if( this.CmbFileType.Text == "TONE") m_fileType = 0xA1;
             else m_fileType = 0;
-            if( this.CmbFileComprType.Text == "LZ4") m_fileComprType = 0x1;
-            else if( this.CmbFileComprType.Text == "LZ4 HC") m_fileComprType = 2;
-            else m_fileComprType = 0;
+            if( this.CmbFileComprType.Text == "LZ4") m_fileComprType = (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_LZ4;
+            else if( this.CmbFileComprType.Text == "LZ4 HC") m_fileComprType = (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_LZ4_HC;
+            else m_fileComprType = (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_NONE;
 
-            if( this.CmbFileDigestType.Text == "CRC32") m_fileDigestType = 1;
-            else m_fileDigestType = 0;
+            if( this.CmbFileDigestType.Text == "CRC32") m_fileDigestType = (byte)FileDigestScheme.DORBEZO_COMM_DIGEST_SCH_CRC32;
+            else m_fileDigestType = (byte)FileDigestScheme.DORBEZO_COMM_DIGEST_SCH_NONE;
 
             if( m_fileType == 0 )
             {
@@ -372,7 +372,7 @@ namespace SmartWatchTestTool
                 ShowStrInLog("\r\n");
             }
 
-            if( m_fileComprType == 1 || m_fileComprType == 2)
+            if( m_fileComprType == (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_LZ4 || m_fileComprType == (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_LZ4_HC)
             {
                 int compressCount;
                 byte[] newData = new byte[m_fileFileSize + 64];
@@ -382,7 +382,7 @@ namespace SmartWatchTestTool
                     // The output limit equals the input size. Output that would not fit makes
                     // Encode fail or return a count that is not smaller, and both cases fall back
                     // to no compression.
-                    compressCount = LZ4PCL.LZ4Codec.Encode( m_fileRawData, 0, m_fileFileSize, newData, 0, m_fileFileSize, m_fileComprType == 2);
+                    compressCount = LZ4PCL.LZ4Codec.Encode( m_fileRawData, 0, m_fileFileSize, newData, 0, m_fileFileSize, m_fileComprType == (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_LZ4_HC);
 
                     // Compression is kept only when it shrinks the data. The other case keeps the
                     // original buffer and size.
@@ -395,20 +395,20 @@ namespace SmartWatchTestTool
                     else
                     {
                         ShowStrInLog("压缩后文件变大，自动取消压缩");
-                        m_fileComprType = 0;
+                        m_fileComprType = (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_NONE;
                     }
                     
                 }
                 catch (Exception  )
                 {
-                    m_fileComprType = 0;
+                    m_fileComprType = (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_NONE;
                     ShowStrInLog("压缩异常，自动取消压缩");
                 }
             }
 
             // When the payload is compressed or encrypted, a second SHA-1 is computed over the
             // data as it will be sent and appended after it.
-            if( m_fileComprType != 0 || m_fileCrypSch != 0 )
+            if( m_fileComprType != (byte)FileComprScheme.DORBEZO_COMM_COMPR_SCH_NONE || m_fileCrypSch != (int)FileCrypScheme.DORBEZO_COMM_CRYPT_SCH_NONE )
             {
                 SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
                 Byte[] sha1Value = sha1.ComputeHash(m_fileRawData, 0, m_fileFileSize);
