@@ -3141,7 +3141,7 @@ namespace SmartWatchTestTool
                     if(calllen != 0)
                         m_showFrameInfo += System.Text.Encoding.Default.GetString(pBody, offset+3, calllen);
                     m_showFrameInfo += "；";
-                    // The name-length byte sits right after the number, and 2975 has already shown
+                    // The name-length byte sits right after the number, and the check above has shown
                     // it to be in range.
                     byte namelen = pBody[offset + 3 + calllen];
                     if ((4 + namelen + calllen) > msgLen)
